@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace NetworkConfigGUI
+{
+    /// <summary>
+    /// This exception is thrown when the program doesn't know what device you're trying to configure.
+    /// Probably because the correct drivers weren't found and installed
+    /// </summary>
+    [Serializable]
+    public class NetworkDeviceUnableToInitialize : Exception
+    {
+        public NetworkDeviceUnableToInitialize() { }
+        public NetworkDeviceUnableToInitialize(string message) : base(message) { }
+        public NetworkDeviceUnableToInitialize(string message, Exception inner) : base(message, inner) { }
+        /// <summary>
+        /// Deserialization constructor: it calls no base serialization constructor, so the message
+        /// and inner exception are not restored from the stream.
+        /// </summary>
+        protected NetworkDeviceUnableToInitialize(
+          SerializationInfo info,
+          StreamingContext context) { }
+    }
+}
