@@ -6,6 +6,7 @@
 
 using System;
 using System.Linq;
+using System.Windows.Forms;
 
 namespace NetworkConfigGUI
 {
@@ -14,8 +15,20 @@ namespace NetworkConfigGUI
     /// CollectCurrentData, SetNetworkConfig, then Shutdown. Each step relies on state the previous
     /// one set up.
     /// </summary>
-    interface DeviceWithNetworkInterfaceController
+    public interface DeviceWithNetworkInterfaceController
     {
+        event EventHandler DeviceConnected;
+        event EventHandler SecondDeviceConnected;
+        event EventHandler DeviceDisconnected;
+        event ExceptionEventHandler ErrorDetected;
+        event ExceptionEventHandler CommandComplete;
+
+        //Gives the controller the form's window messages and window handle
+        void ParseMessages(ref Message m);
+        void RegisterHandle(IntPtr Handle);
+
+        bool TestNetworkConfig();
+
         //This is called to tell the controller to start looking for a device
         //The controller will attempt to find a device based on all knowledge
         //it has available to it (USB Connection, Bluetooth, etc..)

@@ -66,6 +66,7 @@ namespace NetworkConfigGUI
         {
             SystemManager = 0x00,
             CGMManager = 0x05,
+            Remote = 0x0A,
             Unknown = 0xFF
         }
 
@@ -84,7 +85,10 @@ namespace NetworkConfigGUI
             Send_To_CGM_Module      = 0x28,
             R_Send_To_CGM_Module    = 0x29,
             End_CGM_Configuration   = 0x30,
-            R_End_CGM_Configuration = 0x31
+            R_End_CGM_Configuration = 0x31,
+            Exit = 0x40,
+            RT_PING = 0x41,
+            LANTRONIX_XPORT_REBOOT = 0x42
         }
         #endregion
 

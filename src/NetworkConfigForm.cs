@@ -1698,7 +1698,8 @@ namespace NetworkConfigGUI
             {
                 Trace.WriteLine("keypressed: " + ((int)e.KeyChar).ToString());
 
-                if (e.KeyChar == 'D')
+                // Ctrl+Shift+D gives the control character 4, not 'D'
+                if (e.KeyChar == (char)4)
                 {
                     e.Handled = true;
                     TextWriterTraceListener listen = new TextWriterTraceListener(File.CreateText("NetworkConfigDebug.txt"));

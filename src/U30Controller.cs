@@ -297,7 +297,11 @@ namespace NetworkConfigGUI
         {
             // usbEnable always sets ProductId to usbProductId, so with ports created here this
             // branch is always taken.
-            if (usbHidPort.ProductId == usbProductId)
+            if (usbHidPort.ProductId == usbProductId && deviceFound)
+            {
+                onSecondDeviceFound();
+            }
+            else if (usbHidPort.ProductId == usbProductId)
             {
                 deviceFound = true;
                 onDeviceFound();
