@@ -1,0 +1,93 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace NetworkConfigGUI.Tests
+{
+    /// <summary>
+    /// The program's own window, driven through its controls as a user would.
+    /// </summary>
+    public class FormTests
+    {
+        private static T control<T>(Rig rig, string name) where T : Control
+        {
+            return (T)rig.Window.Controls.Find(name, true).Single();
+        }
+
+        private static ConnectionInstructions dialog()
+        {
+            return Application.OpenForms.OfType<ConnectionInstructions>().SingleOrDefault(f => f.Visible);
+        }
+
+        [Fact]
+        public void StartSearchesReadsTheLoggerChecksEditsAndQuits()
+        {
+            using (Rig rig = new Rig(() => new NetworkConfigForm()))
+            {
+                Label status = control<Label>(rig, "statusLabel");
+                Rig.WaitFor(() => rig.OnWindow(() => dialog() != null), "the instructions");
+                rig.OnWindow(() => dialog().startButton.PerformClick());
+                Assert.Equal("Searching for data logger device", rig.OnWindow(() => status.Text));
+                Rig.WaitFor(() => rig.OnWindow(() => status.Text == "Data logger not found" && dialog() != null), "no logger found", 10000);
+
+                // A logger plugged in while the instructions show closes them and is read
+                rig.Plug();
+                TextBox ssid = control<TextBox>(rig, "networkNameTextBox");
+                Button apply = control<Button>(rig, "applyButton");
+                Rig.WaitFor(() => rig.OnWindow(() => ssid.Text == "FieldStation" && apply.Enabled && dialog() == null), "the settings");
+
+                rig.OnWindow(() =>
+                {
+                    // An empty octet marks the last box of its row and disables Apply
+                    foreach (string row in new[] { "ipAddressErrorProvider ipAddr2TextBox ipAddr4TextBox",
+                        "gatewayErrorProvider gateway1TextBox gateway4TextBox", "netmaskErrorProvider netmask3TextBox netmask4TextBox" })
+                    {
+                        string[] names = row.Split(' ');
+                        ErrorProvider errors = (ErrorProvider)typeof(NetworkConfigForm).GetField(names[0], BindingFlags.NonPublic | BindingFlags.Instance).GetValue(rig.Window);
+                        TextBox octet = control<TextBox>(rig, names[1]);
+                        string value = octet.Text;
+                        octet.Text = "";
+                        Assert.NotEqual("", errors.GetError(control<TextBox>(rig, names[2])));
+                        Assert.False(apply.Enabled);
+                        octet.Text = value;
+                        Assert.Equal("", errors.GetError(control<TextBox>(rig, names[2])));
+                        Assert.True(apply.Enabled);
+                    }
+
+                    control<RadioButton>(rig, "dhcpEnabledRadioButton").Checked = true;
+                    Assert.False(control<Panel>(rig, "ipControlsPanel").Enabled || control<Panel>(rig, "netmaskPanel").Enabled || control<Panel>(rig, "gatewayPanel").Enabled);
+                    control<RadioButton>(rig, "dhcpDisabledRadioButton").Checked = true;
+                    Assert.True(control<Panel>(rig, "ipControlsPanel").Enabled && control<Panel>(rig, "gatewayPanel").Enabled);
+
+                    // The suite decides the encryption types, and in hex the number of key bytes
+                    ComboBox suite = control<ComboBox>(rig, "securitySuiteComboBox"), encryption = control<ComboBox>(rig, "encryptionTypeComboBox");
+                    Func<string> types = () => String.Join(",", encryption.Items.Cast<string>());
+                    Func<string> hexPanels = () => String.Concat(new[] { "first", "second", "third", "fourth", "fifth" }
+                        .Select(panel => control<Panel>(rig, panel + "HexPanel").Visible ? "x" : "."));
+                    suite.SelectedItem = "none";
+                    Assert.Equal("none", types());
+                    control<RadioButton>(rig, "encryptionKeyTypeHexRadioButton").Checked = true;
+                    suite.SelectedItem = "WPA";
+                    Assert.Equal("TKIP,TKIP+WEP", types());
+                    Assert.Equal("xxxxx", hexPanels());
+                    suite.SelectedItem = "WEP";
+                    Assert.Equal("WEP64,WEP128", types());
+                    Assert.Equal("xxx..", hexPanels());
+                    encryption.SelectedItem = "WEP64";
+                    Assert.Equal("x....", hexPanels());
+                    suite.SelectedItem = "WPA2/802.11i";
+                    Assert.Equal("CCMP,CCMP+TKIP,CCMP+WEP,TKIP,TKIP+WEP", types());
+                    Assert.Equal("xxxxx", hexPanels());
+                    control<RadioButton>(rig, "encryptionKeyTypePassphraseRadioButton").Checked = true;
+                    Assert.Equal(".....", hexPanels());
+                });
+
+                rig.OnWindow(() => control<Button>(rig, "quitButton").PerformClick());
+                Rig.WaitFor(rig.WindowClosed, "the program to end");
+                Rig.WaitFor(() => rig.Said("Session closed"), "the session to close");
+            }
+        }
+    }
+}
