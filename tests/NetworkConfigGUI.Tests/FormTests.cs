@@ -36,10 +36,14 @@ namespace NetworkConfigGUI.Tests
                 rig.Plug();
                 TextBox ssid = control<TextBox>(rig, "networkNameTextBox");
                 Button apply = control<Button>(rig, "applyButton");
-                Rig.WaitFor(() => rig.OnWindow(() => ssid.Text == "FieldStation" && apply.Enabled && dialog() == null), "the settings");
+                // The controls are enabled once all the settings are shown
+                Panel dhcp = control<Panel>(rig, "dhcpPanel");
+                Rig.WaitFor(() => rig.OnWindow(() => dhcp.Enabled && dialog() == null), "the settings");
+                Assert.Equal("FieldStation", rig.OnWindow(() => ssid.Text));
 
                 rig.OnWindow(() =>
                 {
+                    Assert.True(apply.Enabled);
                     // An empty octet marks the last box of its row and disables Apply
                     foreach (string row in new[] { "ipAddressErrorProvider ipAddr2TextBox ipAddr4TextBox",
                         "gatewayErrorProvider gateway1TextBox gateway4TextBox", "netmaskErrorProvider netmask3TextBox netmask4TextBox" })
