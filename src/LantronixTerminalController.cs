@@ -208,11 +208,13 @@ namespace NetworkConfigGUI
                 // Lines the current command does not take, after it completes or refuses a line,
                 // fall through to defaultLineParser starting at lineNum.
                 lineNum = 0;
-                if (this.currentCommand != null) 
+                // Read once: the command worker sets currentCommand to null between commands.
+                LantronixCommand command = this.currentCommand;
+                if (command != null) 
                 {
                     for (lineNum = 0; lineNum < lines.Length; lineNum++)
                     {
-                        if(this.currentCommand.IsCommandComplete())
+                        if(command.IsCommandComplete())
                         {
                             break;
                         }
@@ -221,7 +223,7 @@ namespace NetworkConfigGUI
                         {
                             // A false return stops feeding lines to the command; that line and the
                             // ones after it go to the default parser.
-                            if (!this.currentCommand.TerminalDataReceived(lines[lineNum]))
+                            if (!command.TerminalDataReceived(lines[lineNum]))
                             {
                                 break;
                             }
@@ -230,10 +232,10 @@ namespace NetworkConfigGUI
                         {
                             // A thrown exception marks the command complete with the error, and
                             // the loop then breaks on the next line's IsCommandComplete check.
-                            this.currentCommand.setComplete(e);
+                            command.setComplete(e);
                             if (this.CommandComplete != null)
                             {
-                                this.CommandComplete(this.currentCommand, null);
+                                this.CommandComplete(command, null);
                             }
                         }
                     }

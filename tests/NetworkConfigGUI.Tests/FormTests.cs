@@ -29,7 +29,7 @@ namespace NetworkConfigGUI.Tests
                 Label status = control<Label>(rig, "statusLabel");
                 Rig.WaitFor(() => rig.OnWindow(() => dialog() != null), "the instructions");
                 rig.OnWindow(() => dialog().startButton.PerformClick());
-                Assert.Equal("Searching for data logger device", rig.OnWindow(() => status.Text));
+                Rig.WaitFor(() => rig.OnWindow(() => status.Text) == "Searching for data logger device", "the search");
                 Rig.WaitFor(() => rig.OnWindow(() => status.Text == "Data logger not found" && dialog() != null), "no logger found", 10000);
 
                 // A logger plugged in while the instructions show closes them and is read

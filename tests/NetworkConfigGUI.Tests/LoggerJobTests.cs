@@ -199,10 +199,13 @@ namespace NetworkConfigGUI.Tests
                 NetworkInformation info;
                 U30Controller controller = read(rig, out info);
                 Assert.False(rig.Said("Module input: \\n"));
-                // Brings the next refresh, 45 s after the first keep-alive check, forward to now
-                typeof(Lantronix.KeepAliveCommand).GetField("nextRefresh", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
-                    .SetValue(null, DateTime.Now);
-                Rig.WaitFor(() => rig.Said("Module input: \\n"), "the keep-alive newline");
+                // Brings the next refresh, 45 s after the first keep-alive check, forward to now;
+                // once the menu is back the keep-alive puts it 45 s ahead again
+                System.Reflection.FieldInfo nextRefresh = typeof(Lantronix.KeepAliveCommand).GetField("nextRefresh",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+                nextRefresh.SetValue(null, DateTime.Now);
+                Rig.WaitFor(() => (DateTime)nextRefresh.GetValue(null) > DateTime.Now.AddSeconds(30), "the keep-alive");
+                Assert.True(rig.Said("Module input: \\n"));
                 controller.Shutdown();
             }
         }

@@ -35,17 +35,27 @@ namespace NetworkConfigGUI.Tests
             Console.SetOut(TextWriter.Synchronized(said));
 
             ManualResetEvent created = new ManualResetEvent(false);
+            Exception failure = null;
             windowThread = new Thread(() =>
             {
-                Window = createWindow != null ? createWindow() : new Form();
-                IntPtr handle = Window.Handle;
+                try
+                {
+                    Window = createWindow != null ? createWindow() : new Form();
+                    IntPtr handle = Window.Handle;
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
                 created.Set();
-                Application.Run(Window);
+                if (failure == null)
+                    Application.Run(Window);
             });
             windowThread.IsBackground = true;
             windowThread.SetApartmentState(ApartmentState.STA);
             windowThread.Start();
-            created.WaitOne();
+            Assert.True(created.WaitOne(20000), "The window was not created");
+            Assert.Null(failure);
         }
 
         public Logger Plug(bool refuse = false)
@@ -64,12 +74,14 @@ namespace NetworkConfigGUI.Tests
 
         public T OnWindow<T>(Func<T> work)
         {
-            return (T)Window.Invoke(work);
+            IAsyncResult result = Window.BeginInvoke(work);
+            Assert.True(result.AsyncWaitHandle.WaitOne(20000), "The window thread did not answer");
+            return (T)Window.EndInvoke(result);
         }
 
         public void OnWindow(Action work)
         {
-            Window.Invoke(work);
+            OnWindow(() => { work(); return true; });
         }
 
         public bool WindowClosed()
