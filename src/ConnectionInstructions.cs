@@ -40,8 +40,6 @@ namespace NetworkConfigGUI
             Controls.Add(startButton);
             Controls.Add(cancelButton);
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
             StartPosition = FormStartPosition.CenterParent;
             Text = "Connection Instructions";
         }

@@ -16,6 +16,16 @@ namespace NetworkConfigGUI.Tests
             return packet;
         }
 
+        // The logger's USB port, as U30Controller sets it up
+        private static UsbHidPort registeredPort(Rig rig)
+        {
+            UsbHidPort port = new UsbHidPort();
+            port.VendorId = 0x0F1B;
+            port.ProductId = 0x0301;
+            rig.OnWindow(() => port.RegisterHandle(rig.Window.Handle));
+            return port;
+        }
+
         [Fact]
         public void DevicePacketOverSeveralReportsIsRebuiltAndAChangedByteMakesItInvalid()
         {
@@ -56,10 +66,7 @@ namespace NetworkConfigGUI.Tests
         {
             using (Rig rig = new Rig())
             {
-                UsbHidPort port = new UsbHidPort();
-                port.VendorId = 0x0F1B;
-                port.ProductId = 0x0301;
-                rig.OnWindow(() => port.RegisterHandle(rig.Window.Handle));
+                UsbHidPort port = registeredPort(rig);
                 using (RawDevice device = new RawDevice(rig.Port))
                 {
                     Rig.WaitFor(() => port.SpecifiedDevice != null, "the device");
@@ -83,10 +90,7 @@ namespace NetworkConfigGUI.Tests
         {
             using (Rig rig = new Rig())
             {
-                UsbHidPort port = new UsbHidPort();
-                port.VendorId = 0x0F1B;
-                port.ProductId = 0x0301;
-                rig.OnWindow(() => port.RegisterHandle(rig.Window.Handle));
+                UsbHidPort port = registeredPort(rig);
                 using (RawDevice device = new RawDevice(rig.Port))
                 {
                     Rig.WaitFor(() => port.SpecifiedDevice != null, "the device");
