@@ -77,7 +77,7 @@ namespace NetworkConfigGUI.Tests
                 info.Netmask = IPAddress.Parse("255.255.0.0");
                 info.DnsServerIp = IPAddress.Parse("10.1.2.53");
                 save(controller, info);
-                Assert.True(rig.Said("Parameters stored") || rig.Said("Settings stored"));
+                Assert.True(rig.Said("Settings stored"));
                 Assert.True(rig.Said("Module input: open sesame\\n"));
 
                 NetworkInformation back;
