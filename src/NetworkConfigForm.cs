@@ -373,8 +373,8 @@ namespace NetworkConfigGUI
         {
             displayInstructionDialog(); 
             // The state is tested again here because the dialog may have been closed by a device
-            // connection, not by the user.
-            if (deviceState == DeviceState.NoDeviceSearchNotInitiated)
+            // connection, not by the user. Cancel has already closed and disposed this window.
+            if (deviceState == DeviceState.NoDeviceSearchNotInitiated && !this.IsDisposed)
             {
                 setState(DeviceState.SearchingForDevice);
                 deviceController.FindDevice();

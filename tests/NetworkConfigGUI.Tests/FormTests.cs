@@ -22,6 +22,19 @@ namespace NetworkConfigGUI.Tests
         }
 
         [Fact]
+        public void CancelInTheFirstInstructionsEndsTheProgramWithoutASearch()
+        {
+            using (Rig rig = new Rig(() => new NetworkConfigForm()))
+            {
+                Rig.WaitFor(() => rig.OnWindow(() => dialog() != null), "the instructions");
+                // The dialog's Cancel button, which Escape also presses
+                rig.OnWindow(() => dialog().CancelButton.PerformClick());
+                Rig.WaitFor(rig.WindowClosed, "the program to end");
+                Assert.Null(rig.Failure);
+            }
+        }
+
+        [Fact]
         public void StartSearchesReadsTheLoggerChecksEditsAndQuits()
         {
             using (Rig rig = new Rig(() => new NetworkConfigForm()))

@@ -20,6 +20,8 @@ namespace NetworkConfigGUI.Tests
     {
         public readonly int Port;
         public Form Window;
+        // What escaped the window's message loop
+        public Exception Failure;
         private readonly Thread windowThread;
         private readonly StringWriter said = new StringWriter();
         private readonly TextWriter console = Console.Out;
@@ -49,7 +51,16 @@ namespace NetworkConfigGUI.Tests
                 }
                 created.Set();
                 if (failure == null)
-                    Application.Run(Window);
+                {
+                    try
+                    {
+                        Application.Run(Window);
+                    }
+                    catch (Exception e)
+                    {
+                        Failure = e;
+                    }
+                }
             });
             windowThread.IsBackground = true;
             windowThread.SetApartmentState(ApartmentState.STA);
