@@ -390,6 +390,12 @@ namespace NetworkConfigGUI
                         this.CommandComplete(this.currentCommand, null);
                     }
                 }
+                // With nothing queued, the next keep-alive check comes a second later, or at once
+                // when IssueCommand or Shutdown signals, so this thread waits instead of spinning.
+                if (this.currentCommand is KeepAliveCommand)
+                {
+                    this.commandWorkerThreadWaitHandle.WaitOne(1000);
+                }
                 // Clearing currentCommand lets the data worker send later lines to
                 // defaultLineParser instead.
                 this.currentCommand = null;
