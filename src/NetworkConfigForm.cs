@@ -128,7 +128,7 @@ namespace NetworkConfigGUI
                     if(hexTextBox5.Text.Length != 0)
                         parms.HexEncryptionKey[4] = Convert.ToByte(hexTextBox5.Text, 16);
                 }
-                catch(ArgumentOutOfRangeException)
+                catch(Exception e) when (e is ArgumentOutOfRangeException || e is FormatException)
                 {
                     parms.HexEncryptionKey = null;
                     return false;
@@ -158,7 +158,7 @@ namespace NetworkConfigGUI
                     if(hexTextBox13.Text.Length != 0)
                         parms.HexEncryptionKey[12] = Convert.ToByte(hexTextBox13.Text, 16);
                 }
-                catch(ArgumentOutOfRangeException)
+                catch(Exception e) when (e is ArgumentOutOfRangeException || e is FormatException)
                 {
                     parms.HexEncryptionKey = null;
                     return false;
@@ -210,7 +210,7 @@ namespace NetworkConfigGUI
                     if(hexTextBox32.Text.Length != 0)
                         parms.HexEncryptionKey[31] = Convert.ToByte(hexTextBox32.Text, 16);
                 }
-                catch(ArgumentOutOfRangeException)
+                catch(Exception e) when (e is ArgumentOutOfRangeException || e is FormatException)
                 {
                     parms.HexEncryptionKey = null;
                     return false;

@@ -94,6 +94,12 @@ namespace NetworkConfigGUI.Tests
                     Assert.Equal("xxx..", hexPanels());
                     encryption.SelectedItem = "WEP64";
                     Assert.Equal("x....", hexPanels());
+                    // A pasted box that is not hex disables Apply
+                    TextBox hex = control<TextBox>(rig, "hexTextBox1");
+                    hex.Text = "zz";
+                    apply.PerformClick();
+                    Assert.False(apply.Enabled);
+                    hex.Text = "";
                     suite.SelectedItem = "WPA2/802.11i";
                     Assert.Equal("CCMP,CCMP+TKIP,CCMP+WEP,TKIP,TKIP+WEP", types());
                     Assert.Equal("xxxxx", hexPanels());
