@@ -134,7 +134,7 @@ namespace NetworkConfigGUI
              * Value is generated from XML Description!
              */
             [Description("fixed")]
-            Fixed = 1,
+            Fixed = 0,
             [Description ("auto fallback")]
             AutoFallback = 1
         }

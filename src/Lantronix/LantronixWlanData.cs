@@ -494,12 +494,11 @@ namespace NetworkConfigGUI.Lantronix
 
         NetworkInformation.TX_Data_Rate_Types getWlanDataRateType()
         {
-            // Every path returns Fixed, whatever the menu text says.
             if (TXDataRate == null)
                 return NetworkInformation.TX_Data_Rate_Types.Fixed;
 
             if (TXDataRate.Contains("auto fallback"))
-                return NetworkInformation.TX_Data_Rate_Types.Fixed;
+                return NetworkInformation.TX_Data_Rate_Types.AutoFallback;
 
             return NetworkInformation.TX_Data_Rate_Types.Fixed;
         }

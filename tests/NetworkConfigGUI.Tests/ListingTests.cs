@@ -73,6 +73,8 @@ namespace NetworkConfigGUI.Tests
             Assert.Equal(NetworkInformation.Security_Suites.WPA2, info.SecuritySuite);
             Assert.Equal(NetworkInformation.WPA2_Encryption_Types.CCMP, info.Wpa2EncryptionType);
             Assert.Equal(NetworkInformation.TX_Data_Rates.Mbps_54, info.TxDataRate);
+            Assert.Equal(NetworkInformation.TX_Data_Rate_Types.AutoFallback, info.TxDataRateType);
+            Assert.NotEqual(NetworkInformation.TX_Data_Rate_Types.Fixed, info.TxDataRateType);
             Assert.Equal(NetworkInformation.TX_Data_Rates.Mbps_1, info.MinTxDataRate);
             Assert.True(info.EnablePowerManagement);
             Assert.False(info.EnableSoftApRoaming);
@@ -99,6 +101,7 @@ namespace NetworkConfigGUI.Tests
             Assert.Equal(3, info.EncryptionKeyIndex);
             Assert.Equal(1, info.Authentication);
             Assert.Equal(NetworkInformation.TX_Data_Rates.Mbps_11, info.TxDataRate);
+            Assert.Equal(NetworkInformation.TX_Data_Rate_Types.Fixed, info.TxDataRateType);
             Assert.Equal(NetworkInformation.TX_Data_Rates.Mbps_5_5, info.MinTxDataRate);
             Assert.False(info.EnablePowerManagement);
             Assert.True(info.EnableSoftApRoaming);

@@ -107,6 +107,8 @@ namespace NetworkConfigGUI.Tests
                 info.HexEncryptionKeySize = 5;
                 info.EncryptionKeyIndex = 3;
                 info.Authentication = 0;
+                // As the form sets it
+                info.TxDataRateType = NetworkInformation.TX_Data_Rate_Types.Fixed;
                 info.Ip = new IPAddress(new byte[] { 0, 0, 5, 0 });
                 info.GatewayIp = null;
                 info.Netmask = null;
@@ -119,6 +121,7 @@ namespace NetworkConfigGUI.Tests
                 Assert.Equal(NetworkInformation.WEP_Encryption_Types.WEP64, back.WepEncryptionType);
                 Assert.Equal(3, back.EncryptionKeyIndex);
                 Assert.Equal(0, back.Authentication);
+                Assert.Equal(NetworkInformation.TX_Data_Rate_Types.Fixed, back.TxDataRateType);
                 Assert.Equal(info.Ip, back.Ip);
                 Assert.Null(back.GatewayIp);
                 Assert.Null(back.Netmask);
