@@ -266,8 +266,9 @@ namespace NetworkConfigGUI
             string strData = System.Text.Encoding.ASCII.GetString(data);
 
             //Some lines come back as \n\r, which is not ok for splitting, mostly because lantronix claims every line (e.g. N\r\n) is ok, but
-            //not every line is correct as per our tests.
-            string oneCRLF = System.Text.RegularExpressions.Regex.Replace(strData, @"\n\r", "\r\n");
+            //not every line is correct as per our tests. \r\n pairs are matched first, so the \n\r inside an empty line's
+            //\r\n\r\n stays as it is.
+            string oneCRLF = System.Text.RegularExpressions.Regex.Replace(strData, @"\r\n|\n\r", "\r\n");
 
             // With StringSplitOptions.None, empty lines are kept: data ending in "\r\n" gives a
             // trailing empty string that the command still receives.

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Threading;
 using NetworkConfigGUI.Lantronix;
@@ -105,6 +106,40 @@ namespace NetworkConfigGUI.Tests
             Assert.Equal(NetworkInformation.TX_Data_Rates.Mbps_5_5, info.MinTxDataRate);
             Assert.False(info.EnablePowerManagement);
             Assert.True(info.EnableSoftApRoaming);
+        }
+
+        /// <summary>
+        /// Keeps the lines the terminal controller hands it, up to the menu's choice prompt.
+        /// </summary>
+        private class LineRecorder : LantronixCommand
+        {
+            public readonly System.Collections.Generic.List<string> Lines = new System.Collections.Generic.List<string>();
+
+            public override void RunCommand()
+            {
+                executing = true;
+                for (string line = getNextLine(); !line.Contains("Your choice"); line = getNextLine())
+                    Lines.Add(line);
+                complete = true;
+                executing = false;
+            }
+        }
+
+        [Fact]
+        public void EmptyLineInAPacketReachesTheCommandAsALine()
+        {
+            LantronixTerminalController terminal = new LantronixTerminalController(null, new U30Device());
+            LineRecorder command = new LineRecorder();
+            terminal.IssueCommand(command);
+            Rig.WaitFor(command.IsCommandExecuting, "the command to run");
+            string text = "*** WLAN\r\n\r\n" + menu;
+            byte[] bytes = System.Text.Encoding.ASCII.GetBytes(text);
+            terminal.HandleHTPacket(new HoboTalkPacket(HoboTalk.HT_Device.CGMManager, (HoboTalk.HT_Device)1, bytes, bytes.Length));
+            Rig.WaitFor(command.IsCommandComplete, "the choice prompt");
+            terminal.Shutdown();
+            // The lines are those of the text split at the platform's line end
+            string[] lines = text.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+            Assert.Equal(lines.Take(Array.FindIndex(lines, line => line.Contains("Your choice"))), command.Lines);
         }
 
         [Fact]
