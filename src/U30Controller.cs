@@ -126,13 +126,12 @@ namespace NetworkConfigGUI
                 {
                     hoboTalk = new HoboTalk(usbHidPort);
 
+                    // HoboTalk is reused across calls, so its handlers are added only when it is made.
+                    hoboTalk.ErrorDetected += new ExceptionEventHandler(HtErrorDetected);
+                    hoboTalk.HoboTalkSessionConnected += new EventHandler(HtSessionOpened);
+                    hoboTalk.HoboTalkSessionDisconnected += new EventHandler(HtSessionClosed);
                 }
 
-                // HoboTalk is reused across calls but these handlers are added on every call.
-                // After two calls, each HoboTalk event runs each handler twice.
-                hoboTalk.ErrorDetected += new ExceptionEventHandler(HtErrorDetected);
-                hoboTalk.HoboTalkSessionConnected += new EventHandler(HtSessionOpened);
-                hoboTalk.HoboTalkSessionDisconnected += new EventHandler(HtSessionClosed);
                 // When the port holds no matching device, the session request is only traced. No
                 // event is raised, so the caller gets no reply.
                 if (usbHidPort.SpecifiedDevice != null)
@@ -226,6 +225,8 @@ namespace NetworkConfigGUI
                 // Reading Form.Handle creates the window handle if the form has none yet.
                 IntPtr handle = parentForm.Handle;
                 usbHidPort = new UsbHidPort();
+                // HoboTalk sends through the port it was made with, so a new port needs a new one.
+                hoboTalk = null;
                 usbHidPort.ProductId = usbProductId;
                 usbHidPort.VendorId = usbVendorId;
 
@@ -274,6 +275,8 @@ namespace NetworkConfigGUI
                 this.usbHidPort.OnSpecifiedDeviceRemoved -= this.usbSpecifiedDeviceRemovedHandler;
                 this.usbHidPort.UnregisterHandle();
                 this.usbEnabled = false;
+                // No device is found on a released port.
+                this.deviceFound = false;
             }
             // Cleared even when USB was not enabled, so a later RegisterHandle will not re-enable
             // it.
@@ -326,6 +329,8 @@ namespace NetworkConfigGUI
                 // true.
                 onDeviceDisconnected();       
                 deviceFound = false;
+                // A packet cut off by the removal is not continued by the next device's reports.
+                partialPacket = null;
             }
             else
             {

@@ -129,6 +129,29 @@ namespace NetworkConfigGUI.Tests
         }
 
         [Fact]
+        public void ReadAgainAndAfterShutdownOpensOneSessionEach()
+        {
+            using (Rig rig = new Rig())
+            {
+                rig.Plug();
+                U30Device device = new U30Device();
+                AutoResetEvent initialized = new AutoResetEvent(false);
+                device.ModelInitialized += (s, e) => initialized.Set();
+                U30Controller controller = find(rig, device);
+                Assert.True(initialized.WaitOne(20000), "the settings were not read");
+                controller.CollectCurrentData(device);
+                Assert.True(initialized.WaitOne(20000), "the settings were not read again");
+                controller.Shutdown();
+                // Shutdown released the port, so the search starts again on a new one
+                rig.OnWindow(controller.FindDevice);
+                Assert.True(initialized.WaitOne(20000), "the settings were not read after the shutdown");
+                controller.Shutdown();
+                Rig.WaitFor(() => rig.TimesSaid("Session closed") == 2, "the session to close");
+                Assert.Equal(3, rig.TimesSaid("Ping: setup mode"));
+            }
+        }
+
+        [Fact]
         public void UnplugRaisesDeviceDisconnected()
         {
             using (Rig rig = new Rig())

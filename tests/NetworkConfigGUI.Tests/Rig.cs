@@ -83,6 +83,11 @@ namespace NetworkConfigGUI.Tests
             return said.ToString().Contains(text);
         }
 
+        public int TimesSaid(string text)
+        {
+            return System.Text.RegularExpressions.Regex.Matches(said.ToString(), System.Text.RegularExpressions.Regex.Escape(text)).Count;
+        }
+
         public T OnWindow<T>(Func<T> work)
         {
             IAsyncResult result = Window.BeginInvoke(work);
