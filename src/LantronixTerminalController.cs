@@ -382,12 +382,10 @@ namespace NetworkConfigGUI
                 }
                 else
                 {
-                    // The failure is recorded only when a listener is subscribed; with none, the
-                    // incomplete command is dropped without setComplete.
+                    Exception error = new Exception("Command did not complete successfully");
+                    this.currentCommand.setComplete(error);
                     if (this.CommandComplete != null)
                     {
-                        Exception error = new Exception("Command did not complete successfully");
-                        this.currentCommand.setComplete(error);
                         this.CommandComplete(this.currentCommand, null);
                     }
                 }

@@ -13,12 +13,8 @@ namespace NetworkConfigGUI
         public NetworkDeviceUnableToInitialize() { }
         public NetworkDeviceUnableToInitialize(string message) : base(message) { }
         public NetworkDeviceUnableToInitialize(string message, Exception inner) : base(message, inner) { }
-        /// <summary>
-        /// Deserialization constructor: it calls no base serialization constructor, so the message
-        /// and inner exception are not restored from the stream.
-        /// </summary>
         protected NetworkDeviceUnableToInitialize(
           SerializationInfo info,
-          StreamingContext context) { }
+          StreamingContext context) : base(info, context) { }
     }
 }

@@ -87,6 +87,10 @@ namespace NetworkConfigGUI
                 basicData.DataInitialized += new EventHandler(onInitialized);
                 wlanData.DataInitialized += new EventHandler(onInitialized);
                 expertData.DataInitialized += new EventHandler(onInitialized);
+
+                basicData.DataChanged += new EventHandler(onChanged);
+                wlanData.DataChanged += new EventHandler(onChanged);
+                expertData.DataChanged += new EventHandler(onChanged);
         }//U30Device
 
         public LantronixWlanData WlanData
