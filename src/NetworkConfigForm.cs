@@ -1389,13 +1389,10 @@ namespace NetworkConfigGUI
                         e.Handled = true;
                 }
 
-                //allow backspace
-                if ((KeyChar != 8) && (textBoxText != null) && (!String.IsNullOrWhiteSpace(textBoxText)))
+                //allow backspace; pasted text that is not a number is left to the form's validation
+                int ipAddrFieldVal;
+                if ((KeyChar != 8) && Int32.TryParse(textBoxText, out ipAddrFieldVal))
                 {
-                    // The text is never longer than three digits, so Convert.ToInt16 cannot
-                    // overflow here.
-                    int ipAddrFieldVal = Convert.ToInt16(textBoxText);
-
                     //convert new value to int
                     ipAddrFieldVal = (ipAddrFieldVal * 10) + (int)char.GetNumericValue(KeyChar);
 

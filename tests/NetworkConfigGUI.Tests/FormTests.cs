@@ -73,6 +73,12 @@ namespace NetworkConfigGUI.Tests
                         Assert.True(apply.Enabled);
                     }
 
+                    // A digit typed after pasted text that is not a number is taken without failing
+                    TextBox first = control<TextBox>(rig, "ipAddr1TextBox");
+                    first.Text = "ab";
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(first, new object[] { new KeyPressEventArgs('1') });
+                    first.Text = "192";
+
                     control<RadioButton>(rig, "dhcpEnabledRadioButton").Checked = true;
                     Assert.False(control<Panel>(rig, "ipControlsPanel").Enabled || control<Panel>(rig, "netmaskPanel").Enabled || control<Panel>(rig, "gatewayPanel").Enabled);
                     control<RadioButton>(rig, "dhcpDisabledRadioButton").Checked = true;
