@@ -1687,7 +1687,7 @@ namespace NetworkConfigGUI
 
         /// <summary>
         /// Ctrl+Shift+D adds a trace listener that writes to NetworkConfigDebug.txt in the working
-        /// directory. Each press adds another listener and recreates the file.
+        /// directory. The listener keeps the file open, so a later press leaves it in place.
         /// </summary>
         private void NetworkConfigForm_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -1699,8 +1699,11 @@ namespace NetworkConfigGUI
                 if (e.KeyChar == (char)4)
                 {
                     e.Handled = true;
-                    TextWriterTraceListener listen = new TextWriterTraceListener(File.CreateText("NetworkConfigDebug.txt"));
-                    Trace.Listeners.Add(listen);
+                    if (Trace.Listeners["NetworkConfigDebug"] == null)
+                    {
+                        TextWriterTraceListener listen = new TextWriterTraceListener(File.CreateText("NetworkConfigDebug.txt"), "NetworkConfigDebug");
+                        Trace.Listeners.Add(listen);
+                    }
                 }
             }
         }

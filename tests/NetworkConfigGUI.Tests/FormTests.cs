@@ -1,6 +1,10 @@
 using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,6 +23,62 @@ namespace NetworkConfigGUI.Tests
         private static ConnectionInstructions dialog()
         {
             return Application.OpenForms.OfType<ConnectionInstructions>().SingleOrDefault(f => f.Visible);
+        }
+
+        // Keys pressed on the X server's own keyboard, so that ModifierKeys sees them held
+        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libX11.so.6")] private static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool press, IntPtr delay);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, IntPtr delay);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, IntPtr delay);
+
+        [Fact]
+        public void CtrlShiftDTwiceTracesToTheFileAndTypesNothing()
+        {
+            File.Delete("NetworkConfigDebug.txt");
+            using (Rig rig = new Rig(() => new NetworkConfigForm()))
+            {
+                Rig.WaitFor(() => rig.OnWindow(() => dialog() != null), "the instructions");
+                rig.OnWindow(() => dialog().startButton.PerformClick());
+                rig.Plug();
+                TextBox ssid = control<TextBox>(rig, "networkNameTextBox");
+                Rig.WaitFor(() => rig.OnWindow(() => ssid.Enabled && dialog() == null), "the settings");
+                Point box = rig.OnWindow(() => ssid.PointToScreen(new Point(20, 5)));
+                IntPtr x = XOpenDisplay(IntPtr.Zero);
+                XTestFakeMotionEvent(x, -1, box.X, box.Y, IntPtr.Zero);
+                XTestFakeButtonEvent(x, 1, true, IntPtr.Zero);
+                XTestFakeButtonEvent(x, 1, false, IntPtr.Zero);
+                // Control_L, Shift_L and d, twice
+                uint[] keys = { XKeysymToKeycode(x, (IntPtr)0xffe3), XKeysymToKeycode(x, (IntPtr)0xffe1), XKeysymToKeycode(x, (IntPtr)'d') };
+                for (int press = 0; press < 2; press++)
+                {
+                    foreach (uint key in keys)
+                        XTestFakeKeyEvent(x, key, true, IntPtr.Zero);
+                    foreach (uint key in keys.Reverse())
+                        XTestFakeKeyEvent(x, key, false, IntPtr.Zero);
+                }
+                XCloseDisplay(x);
+
+                // The second press goes into the trace that the first one started
+                Rig.WaitFor(() =>
+                {
+                    Trace.Flush();
+                    if (!File.Exists("NetworkConfigDebug.txt"))
+                        return false;
+                    using (StreamReader trace = new StreamReader(new FileStream("NetworkConfigDebug.txt", FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                        return trace.ReadToEnd().Contains("keypressed: 4");
+                }, "the trace file");
+                // Time to end, were the second press to fail after its trace line
+                System.Threading.Thread.Sleep(500);
+                Assert.False(rig.WindowClosed(), "The program ended");
+                Assert.Equal("FieldStation", rig.OnWindow(() => ssid.Text));
+                foreach (TextWriterTraceListener listener in Trace.Listeners.OfType<TextWriterTraceListener>().ToList())
+                {
+                    Trace.Listeners.Remove(listener);
+                    listener.Close();
+                }
+            }
         }
 
         [Fact]
