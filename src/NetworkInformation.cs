@@ -160,7 +160,7 @@ namespace NetworkConfigGUI
             [Description ("24")]
             Mbps_24,
             [Description ("36")]
-            Mpbs_36,
+            Mbps_36,
             [Description ("54")]
             Mbps_54
             

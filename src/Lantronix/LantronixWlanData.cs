@@ -28,7 +28,7 @@ namespace NetworkConfigGUI.Lantronix
         private string authenticationPrompt { get { return "Authentication"; } }
         private string changeKeyPrompt { get { return "Change Key"; } }
         private string displayKeyPrompt { get { return "Display key"; } }
-        private string displayKeyPrompt2 { get { return "Display current key"; } }
+        private string displayCurrentKeyPrompt { get { return "Display current key"; } }
         private string keyTypePrompt { get { return "Key type"; } }
         private string encryptionKeyPrompt { get { return "Enter Key"; } }
         private string encryptionTypePrompt { get { return "Encryption"; } }
@@ -177,13 +177,13 @@ namespace NetworkConfigGUI.Lantronix
             set { softAPRoaming = value; }
         }
 
-        private string wLanMaxFailedPackets;
+        private string wlanMaxFailedPackets;
 
         [TUIData("WLAN Max failed packets", "WLAN Max failed packets")]
         public string WlanMaxFailedPackets
         {
-            get { return wLanMaxFailedPackets; }
-            set { wLanMaxFailedPackets = value; }
+            get { return wlanMaxFailedPackets; }
+            set { wlanMaxFailedPackets = value; }
         }
         #endregion
 
@@ -329,7 +329,7 @@ namespace NetworkConfigGUI.Lantronix
                 // display-key questions. The forward-only search can use each entry just once.
                 delegates.Add(new KeyValuePair<string, SaveDataDelegate>(changeKeyPrompt, setEncryptionKeyQuestion));
                 delegates.Add(new KeyValuePair<string, SaveDataDelegate>(displayKeyPrompt, setDisplayEncryptionKeyPrompt));
-                delegates.Add(new KeyValuePair<string, SaveDataDelegate>(displayKeyPrompt2, setDisplayEncryptionKeyPrompt));
+                delegates.Add(new KeyValuePair<string, SaveDataDelegate>(displayCurrentKeyPrompt, setDisplayEncryptionKeyPrompt));
                 delegates.Add(new KeyValuePair<string, SaveDataDelegate>(changeKeyPrompt, setEncryptionKeyQuestion));
                 delegates.Add(new KeyValuePair<string, SaveDataDelegate>(keyTypePrompt, setEncryptionKeyType));
                 delegates.Add(new KeyValuePair<string, SaveDataDelegate>(encryptionKeyPrompt, setEncryptionKey));

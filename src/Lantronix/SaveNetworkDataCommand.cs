@@ -34,7 +34,7 @@ namespace NetworkConfigGUI.Lantronix
             Trace.WriteLine("SaveNetworkData: start");
                 
             Trace.WriteLine("Running SaveNetworkDatacommand:");
-            saveBasicServerSettings2();
+            saveBasicServerSettings();
             if(parameters.WlanEnabled)
                 saveWlanSettings();
             setExpertDefaults();
@@ -109,7 +109,7 @@ namespace NetworkConfigGUI.Lantronix
             return true;
         }
 
-        private bool saveBasicServerSettings2()
+        private bool saveBasicServerSettings()
         {
             List<KeyValuePair<string, SaveDataDelegate>> delegates = basicData.GetSaveDelegates();
             int start = 0;
