@@ -146,11 +146,9 @@ namespace NetworkConfigGUI
         public void SendOpenSession(bool force)
         {
             //Open_HT_Sys command, destination is System_Manager, 1 Byte forced field
-            byte destination = (byte)HoboTalk.HT_Device.SystemManager;
-            byte command = (byte)HoboTalk.HT_Commands.Open_HT_Sys;
             // The single data byte is 1 when force is true and 0 otherwise; the System Manager
             // reads it as the forced field of Open_HT_Sys.
-            doCommand((HT_Device)destination, (HT_Commands)command, new Byte[1] { force == true ? (byte)1 : (byte)0 });
+            doCommand(HT_Device.SystemManager, HT_Commands.Open_HT_Sys, new Byte[1] { force ? (byte)1 : (byte)0 });
         }
 
         /// <summary>
@@ -159,10 +157,8 @@ namespace NetworkConfigGUI
         public void SendCloseSession()
         {
             //Send a Close message to the HT system
-            //Close_HT_Sys command, destintation is System_Manager, no data
-            byte destination = (byte)HoboTalk.HT_Device.SystemManager;
-            byte command = (byte)HoboTalk.HT_Commands.Close_HT_Sys;
-            doCommand((HT_Device)destination, (HT_Commands)command);
+            //Close_HT_Sys command, destination is System_Manager, no data
+            doCommand(HT_Device.SystemManager, HT_Commands.Close_HT_Sys);
         }
 
         public bool IsSessionOpen()
@@ -256,7 +252,7 @@ namespace NetworkConfigGUI
         {
             // Only packets from the System Manager are claimed. Returning false lets another
             // recipient, such as the terminal controller, take the packet.
-            if ((byte)packet.SourceAddr != (byte)HT_Device.SystemManager)
+            if (packet.SourceAddr != HT_Device.SystemManager)
             {
                 return false;
             }
@@ -280,7 +276,7 @@ namespace NetworkConfigGUI
                 // connected event is raised.
                 case (byte)HT_Commands.R_Open_HT_Sys:
                     //Check the error status.  If we've got one, we can't let it continue
-                    if (packet.Payload[1] != (byte)0)
+                    if (packet.Payload[1] != 0)
                     {
                         Trace.WriteLine("HoboTalk.HandleSystemManagerPacket returned an error: " + packet.Payload[1]);
                         //Otherwise, something went awry and we should tell the world.

@@ -399,7 +399,7 @@ namespace NetworkConfigGUI
                 }
                 return;
             }
-            else if (ht.SourceAddr == HoboTalk.HT_Device.CGMManager && ht.Payload[0] == 0x02)
+            else if (ht.SourceAddr == HoboTalk.HT_Device.CGMManager && ht.Payload[0] == (byte)HoboTalk.HT_Commands.R_Get_CGM_info)
             {
                 Trace.WriteLine("GetCGM_info: " + Encoding.ASCII.GetString(ht.Payload,2,ht.Payload.Length-3));
             }

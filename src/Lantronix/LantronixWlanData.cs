@@ -224,7 +224,7 @@ namespace NetworkConfigGUI.Lantronix
             // chosen key type; otherwise N, so the key prompts are skipped. No newline follows, as
             // for the other single-letter answers.
             if( parms.EncryptionKeyType == NetworkInformation.Encryption_Key_Type.Passphrase && EncryptionKey != null ||
-                (byte)parms.EncryptionKeyType == (byte)NetworkInformation.Encryption_Key_Type.Hex && parms.HexEncryptionKey != null )
+                parms.EncryptionKeyType == NetworkInformation.Encryption_Key_Type.Hex && parms.HexEncryptionKey != null )
                 lantron.sendString("Y");
             else
                 lantron.sendString("N");

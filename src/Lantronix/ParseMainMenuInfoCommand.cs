@@ -20,8 +20,8 @@ namespace NetworkConfigGUI.Lantronix
             termController = tc;
 
             u30ModelObj = modelObj;
-            dataBlocks.Add((LantronixData)u30ModelObj.ExpertData);
-            dataBlocks.Add((LantronixData)u30ModelObj.WlanData);
+            dataBlocks.Add(u30ModelObj.ExpertData);
+            dataBlocks.Add(u30ModelObj.WlanData);
         }
 
         public override void RunCommand()
