@@ -1322,14 +1322,13 @@ namespace NetworkConfigGUI
         }
 
         /// <summary>
-        /// Allows at most two characters, hex digits only; backspace (8) is always allowed. Each
+        /// Allows at most two characters, hex digits only; backspace is always allowed. Each
         /// box therefore holds one byte, for example "FF" parses to 255.
         /// </summary>
         private void hexTwoCharacterTextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            char KeyChar = e.KeyChar;
             //allow backspace
-            if (KeyChar != 8)
+            if (e.KeyChar != '\b')
             {
                 //allow 2 hex characters total
                 if (((TextBox)sender).Text.Length == 2)
@@ -1340,19 +1339,19 @@ namespace NetworkConfigGUI
 
 
             //allow backspace
-            if (KeyChar != 8)
+            if (e.KeyChar != '\b')
             {
                 //allow 0-9
-                if ((KeyChar >= 48) && (KeyChar <= 57))
+                if ((e.KeyChar >= '0') && (e.KeyChar <= '9'))
                 {
 
                 }
                 //allow A-F
-                else if ((KeyChar >= 65) && (KeyChar <= 70))
+                else if ((e.KeyChar >= 'A') && (e.KeyChar <= 'F'))
                 {
                 }
                 //allow a-f
-                else if ((KeyChar >= 97) && (KeyChar <= 102))
+                else if ((e.KeyChar >= 'a') && (e.KeyChar <= 'f'))
                 {
                 }
                 else
@@ -1370,11 +1369,10 @@ namespace NetworkConfigGUI
         /// </summary>
         private void ipAddressTextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            char KeyChar = e.KeyChar;
             string textBoxText = ((TextBox)sender).Text;
 
             //auto-tab after '.'
-            if (KeyChar == '.')
+            if (e.KeyChar == '.')
             {
                 SendKeys.Send("{TAB}");
                 e.Handled = true;
@@ -1382,7 +1380,7 @@ namespace NetworkConfigGUI
             else
             {
                 //allow backspace
-                if (KeyChar != 8)
+                if (e.KeyChar != '\b')
                 {
                     //only accept 3 digit entries
                     if (textBoxText.Length == 3)
@@ -1391,10 +1389,10 @@ namespace NetworkConfigGUI
 
                 //allow backspace; pasted text that is not a number is left to the form's validation
                 int ipAddrFieldVal;
-                if ((KeyChar != 8) && Int32.TryParse(textBoxText, out ipAddrFieldVal))
+                if ((e.KeyChar != '\b') && Int32.TryParse(textBoxText, out ipAddrFieldVal))
                 {
                     //convert new value to int
-                    ipAddrFieldVal = (ipAddrFieldVal * 10) + (int)char.GetNumericValue(KeyChar);
+                    ipAddrFieldVal = (ipAddrFieldVal * 10) + (int)char.GetNumericValue(e.KeyChar);
 
                     // accept only up to 255
                     if (ipAddrFieldVal > 255)
@@ -1402,10 +1400,10 @@ namespace NetworkConfigGUI
                 }
 
                 //allow backspace
-                if (KeyChar != 8)
+                if (e.KeyChar != '\b')
                 {
                     //allow only 0-9
-                    if ((KeyChar < 48) || (KeyChar > 57))
+                    if ((e.KeyChar < '0') || (e.KeyChar > '9'))
                         e.Handled = true;
                 }
 
